@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using IsmsExplorer.Model.Iso27001;
 using IsmsExplorer.Model.AssetRegister;
-using IsmsExplorer.Model.RiskRegister.StatementOfApplicability;
+using static IsmsExplorer.Model.RiskRegister.StatementOfApplicability;
 
 namespace IsmsExplorer.Application.RiskRegister
 {

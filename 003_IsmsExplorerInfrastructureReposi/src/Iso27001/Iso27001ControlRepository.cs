@@ -140,9 +140,9 @@ namespace IsmsExplorer.Infrastructure.Repositories.Iso27001
             IList<Iso27001ControlSection> results;
             string Sql =
                 string.Format("SELECT {0},{1},{2} FROM [Iso27001ControlSections] ICS",
-                    Iso27001ControlSection.FieldNames.ID,
-                    Iso27001ControlSection.FieldNames.ReferenceID,
-                    Iso27001ControlSection.FieldNames.Name);
+                    Iso27001ControlSectionFactory.FieldNames.ID,
+                    Iso27001ControlSectionFactory.FieldNames.ReferenceID,
+                    Iso27001ControlSectionFactory.FieldNames.Name);
             results = BuildEntitiesFromSql<Iso27001ControlSection>(Sql);
             // Recursive loading issues one query per section and then one per subsection, so a
             // full tree costs 1 + sections + subsections round trips.
@@ -161,15 +161,15 @@ namespace IsmsExplorer.Infrastructure.Repositories.Iso27001
             IList<Iso27001ControlSubsection> results;
             StringBuilder Sql = new StringBuilder();
             Sql.AppendFormat("SELECT {0},{1},{2},{3} FROM [Iso27001ControlSubsections] Sub",
-                Iso27001ControlSubsection.FieldNames.ID,
-                Iso27001ControlSubsection.FieldNames.ReferenceID,
-                Iso27001ControlSubsection.FieldNames.Name,
-                Iso27001ControlSubsection.FieldNames.Objective);
+                Iso27001ControlSubsectionFactory.FieldNames.ID,
+                Iso27001ControlSubsectionFactory.FieldNames.ReferenceID,
+                Iso27001ControlSubsectionFactory.FieldNames.Name,
+                Iso27001ControlSubsectionFactory.FieldNames.Objective);
             // A null section means no filter: every subsection in the table is returned, whatever
             // its section.
             if (section != null)
             {
-                Sql.AppendFormat(" WHERE Sub.{0}={1}",Iso27001ControlSubsection.FieldNames.SectionID, 
+                Sql.AppendFormat(" WHERE Sub.{0}={1}",Iso27001ControlSubsectionFactory.FieldNames.SectionID, 
                     Helper.DataHelper.GetSqlValue(section.ID));
             }
             results = BuildEntitiesFromSql<Iso27001ControlSubsection>(Sql.ToString());
@@ -188,14 +188,14 @@ namespace IsmsExplorer.Infrastructure.Repositories.Iso27001
             IList<Iso.Iso27001Control> results;
             StringBuilder Sql = new StringBuilder();
             Sql.AppendFormat("SELECT {0},{1},{2},{3} FROM [Iso27001Controls] C",
-                Iso.Iso27001Control.FieldNames.ID,
-                Iso.Iso27001Control.FieldNames.ReferenceID,
-                Iso.Iso27001Control.FieldNames.Name,
-                Iso.Iso27001Control.FieldNames.Description);
+                Iso27001ControlFactory.FieldNames.ID,
+                Iso27001ControlFactory.FieldNames.ReferenceID,
+                Iso27001ControlFactory.FieldNames.Name,
+                Iso27001ControlFactory.FieldNames.Description);
             // A null subsection returns every control in the catalogue.
             if (subsection != null)
             {
-                Sql.AppendFormat(" WHERE C.{0}={1}", Iso27001Control.FieldNames.SubsectionID, 
+                Sql.AppendFormat(" WHERE C.{0}={1}", Iso27001ControlFactory.FieldNames.SubsectionID, 
                     Helper.DataHelper.GetSqlValue(subsection.ID));
             }
             results = BuildEntitiesFromSql<Iso.Iso27001Control>(Sql.ToString());
@@ -209,11 +209,11 @@ namespace IsmsExplorer.Infrastructure.Repositories.Iso27001
         {
             StringBuilder Sql = new StringBuilder();
             Sql.AppendFormat("SELECT {0},{1},{2},{3} FROM [Iso27001Controls] WHERE {4}={5}",
-                Iso.Iso27001Control.FieldNames.ID,
-                Iso.Iso27001Control.FieldNames.ReferenceID,
-                Iso.Iso27001Control.FieldNames.Name,
-                Iso.Iso27001Control.FieldNames.Description,
-                Iso.Iso27001Control.FieldNames.ID,
+                Iso27001ControlFactory.FieldNames.ID,
+                Iso27001ControlFactory.FieldNames.ReferenceID,
+                Iso27001ControlFactory.FieldNames.Name,
+                Iso27001ControlFactory.FieldNames.Description,
+                Iso27001ControlFactory.FieldNames.ID,
                 Helper.DataHelper.GetSqlValue(controlID));
             return BuildEntityFromSql<Iso27001Control>(Sql.ToString());
         }
@@ -222,11 +222,11 @@ namespace IsmsExplorer.Infrastructure.Repositories.Iso27001
         {
             StringBuilder Sql = new StringBuilder();
             Sql.AppendFormat("SELECT {0},{1},{2},{3} FROM [Iso27001Controls] WHERE {4}={5}",
-     Iso.Iso27001Control.FieldNames.ID,
-     Iso.Iso27001Control.FieldNames.ReferenceID,
-     Iso.Iso27001Control.FieldNames.Name,
-     Iso.Iso27001Control.FieldNames.Description,
-     Iso.Iso27001Control.FieldNames.ReferenceID,
+     Iso27001ControlFactory.FieldNames.ID,
+     Iso27001ControlFactory.FieldNames.ReferenceID,
+     Iso27001ControlFactory.FieldNames.Name,
+     Iso27001ControlFactory.FieldNames.Description,
+     Iso27001ControlFactory.FieldNames.ReferenceID,
      Helper.DataHelper.GetSqlValue(referenceID));
             return BuildEntityFromSql<Iso27001Control>(Sql.ToString());
         }
@@ -239,16 +239,16 @@ namespace IsmsExplorer.Infrastructure.Repositories.Iso27001
         {
             StringBuilder Sql = new StringBuilder();
             Sql.AppendFormat("SELECT {0},{1},{2},{3} FROM [Iso27001Controls] WHERE {4} IN",
-                 Iso.Iso27001Control.FieldNames.ID,
-                 Iso.Iso27001Control.FieldNames.ReferenceID,
-                 Iso.Iso27001Control.FieldNames.Name,
-                 Iso.Iso27001Control.FieldNames.Description,
-                 Iso.Iso27001Control.FieldNames.ID);
+                 Iso27001ControlFactory.FieldNames.ID,
+                 Iso27001ControlFactory.FieldNames.ReferenceID,
+                 Iso27001ControlFactory.FieldNames.Name,
+                 Iso27001ControlFactory.FieldNames.Description,
+                 Iso27001ControlFactory.FieldNames.ID);
             Sql.AppendFormat("(SELECT DISTINCT {0} FROM [Iso27001ControlDocuments] WHERE {1}={2} AND {3}={4}) ORDER BY {5}",
                 Documents.Iso27001ControlDocumentationFactory.FieldNames.ControlID,
                 Documents.Iso27001ControlDocumentationFactory.FieldNames.ProjectID, Helper.DataHelper.GetSqlValue(projectID),
                 Documents.Iso27001ControlDocumentationFactory.FieldNames.DocumentID, Helper.DataHelper.GetSqlValue(documentID),
-                Iso.Iso27001Control.FieldNames.ID
+                Iso27001ControlFactory.FieldNames.ID
                 );
             return BuildEntitiesFromSql<Iso.Iso27001Control>(Sql.ToString());
         }

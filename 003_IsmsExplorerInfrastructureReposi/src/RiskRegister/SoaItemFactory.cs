@@ -1,7 +1,7 @@
 using System.Data;
 using IsmsExplorer.Infrastructure.EntityFactoryFramework;
 using IsmsExplorer.Infrastructure.Helper;
-using IsmsExplorer.Model.RiskRegister.StatementOfApplicability;
+using static IsmsExplorer.Model.RiskRegister.StatementOfApplicability;
 
 namespace IsmsExplorer.Infrastructure.Repositories.RiskRegister
 {
