@@ -11,14 +11,14 @@ namespace IsmsExplorer.UI
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
+            System.Windows.Forms.Application.EnableVisualStyles();
+            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
             // Any exception that escapes the message loop, or the MainView constructor, ends up
             // here. It is shown in a message box and Main then returns, which ends the
             // application.
             try
             {
-                Application.Run(new Views.MainView());
+                System.Windows.Forms.Application.Run(new Views.MainView());
             }
             catch (Exception ex)
             {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using IsmsExplorer.Model.Iso27001;
 using IsmsExplorer.Application.Iso27001;
-using IsmsExplorer.Infrastructure.CachedData;
 
 namespace IsmsExplorer.UI.Common
 {

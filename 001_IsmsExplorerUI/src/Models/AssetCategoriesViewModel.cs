@@ -7,7 +7,7 @@ using IsmsExplorer.Application.AssetRegister;
 using IsmsExplorer.Application.RiskRegister;
 using IsmsExplorer.Model.AssetRegister;
 using IsmsExplorer.UI.Common;
-using IsmsExplorer.UI.Policies;
+using IsmsExplorer.Infrastructure.DomainBase;
 using IsmsExplorer.UI.Views;
 
 namespace IsmsExplorer.UI.Models

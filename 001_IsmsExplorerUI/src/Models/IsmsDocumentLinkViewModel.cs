@@ -158,6 +158,12 @@ namespace IsmsExplorer.UI.Models {
 
         private void BrowseCommandHandler(object sender, EventArgs e)
         {
+            string path = UIHelper.BrowseForFileOpen("Select the document", owner: View);
+            if (path != null)
+            {
+                FileName = System.IO.Path.GetFileName(path);
+                URL = path;
+            }
         }
 
         /// <summary>
@@ -375,6 +381,7 @@ namespace IsmsExplorer.UI.Models {
                         {
                             this.IsoControlsList.Add(control);
                         }
+                        UpdateCommands();
 
                     }
                 }
@@ -404,6 +411,7 @@ namespace IsmsExplorer.UI.Models {
                         iscd.AddDocument(currentDoc);
                         DocumentService.DeleteIso27001ControlDocumentation(iscd);
                         IsoControlsSource.RemoveCurrent();
+                        UpdateCommands();
                     }
                 }
             }
@@ -417,6 +425,7 @@ namespace IsmsExplorer.UI.Models {
             try
             {
                 this.RefreshIsoControlListForCurrentDocument();
+                UpdateCommands();
             }
             catch (Exception ex)
             {

@@ -5,7 +5,6 @@ using IsmsExplorer.Infrastructure;
 using IsmsExplorer.Model.Projects;
 using IsmsExplorer.UI.Common;
 using IsmsExplorer.UI.Views;
-using IsmsExplorer.UI.Views.ViewsInterfaces;
 
 namespace IsmsExplorer.UI.Models {
     /// <summary>
@@ -330,7 +329,7 @@ namespace IsmsExplorer.UI.Models {
         private void OpenProjectCommandHandler(object sender, EventArgs e) {
             try {
                 OpenProjectView view = new OpenProjectView();
-                System.Windows.Forms.DialogResult result = view.ShowDialog(sender as System.Windows.Forms.IWin32Window);
+                System.Windows.Forms.DialogResult result = view.ShowDialog(((EventHandlerDelegateCommand)sender).ExecuteParameter as System.Windows.Forms.IWin32Window);
                 // A selection that is not a Project becomes null through the cast, and assigning
                 // null puts the screen back into the no-project state.
                 if (result == System.Windows.Forms.DialogResult.OK && view.ViewModel.SelectedProject != null) {

@@ -89,6 +89,10 @@ namespace IsmsExplorer.UI.Models
 
         private void OpenCommandHandler(object sender, System.EventArgs e)
         {
+            if (SelectedProject != null)
+            {
+                View.DialogResult = DialogResult.OK;
+            }
         }
 
         private void EditCommandHandler(object sender, System.EventArgs e)

@@ -95,6 +95,9 @@ namespace IsmsExplorer.UI.Models
 
         internal void CreateEmptySoaTemplate(Views.StatementOfApplicabilityView view)
         {
+            // The existing items go first, as the prompt says, so a second run does not double the
+            // statement.
+            RiskRegisterService.DeleteStatementOfApplicabilityForProject(IsmsExplorer.Application.UserSession.CurrentProject.ID);
             var soa = new StatementOfApplicability();
 
             // Builds one unadopted item per standard control, with ID zero marking each as new for

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using IsmsExplorer.UI.Common;
 using IsmsExplorer.UI.Models;
-using IsmsExplorer.UI.Presenter;
 using IsmsExplorer.UI.Properties;
 
 namespace IsmsExplorer.UI.Views

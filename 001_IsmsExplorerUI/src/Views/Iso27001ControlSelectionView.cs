@@ -72,9 +72,7 @@ namespace IsmsExplorer.UI.Views
         {
             gvControls.ViewRowFormatting += new RowFormattingEventHandler(gv_ViewRowFormatting);
             gvControls.EnableFiltering = true;
-            // Read while the constructor runs, before any caller can set MultipleSelection, so the
-            // grid starts with the property's default value and a later change does not reach it.
-            gvControls.MultiSelect = this.MultipleSelection;
+            // MultipleSelection is applied on Load, because callers set it after the constructor.
             gvControls.SelectionMode = GridViewSelectionMode.FullRowSelect;
             gvControls.AllowAddNewRow = false;
             gvControls.AllowAutoSizeColumns = true;
@@ -144,6 +142,7 @@ namespace IsmsExplorer.UI.Views
             try
             {
                 this.Cursor = Cursors.WaitCursor;
+                gvControls.MultiSelect = this.MultipleSelection;
                 // The list and its binding source are created on each load, replacing any set
                 // through the public properties earlier.
                 _isoControlsList = new BindingList<Iso27001Control>(Iso27001ControlService.FindAllControls(null));

@@ -9,7 +9,6 @@ using Telerik.WinControls.UI.Docking;
 using Telerik.WinControls.UI.Localization;
 using IsmsExplorer.UI.Common;
 using IsmsExplorer.UI.Models;
-using IsmsExplorer.UI.UserControls;
 using IsmsExplorer.UI.Views;
 
 namespace IsmsExplorer.UI.Views

@@ -9,7 +9,6 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Data;
 using IsmsExplorer.Model;
-using IsmsExplorer.Model.Risks;
 using IsmsExplorer.Model.Iso27001;
 using IsmsExplorer.UI.Models.DTO;
 using IsmsExplorer.Model.Documents;

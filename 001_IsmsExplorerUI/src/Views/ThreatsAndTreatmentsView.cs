@@ -8,7 +8,6 @@ using Telerik.WinControls;
 using IsmsExplorer.UI.Models;
 using System.Drawing;
 using IsmsExplorer.UI.Common;
-using IsmsExplorer.Model.Assets;
 using IsmsExplorer.UI.Models.DTO;
 using IsmsExplorer.Model.Iso27001;
 using IsmsExplorer.Model.Documents;
