@@ -111,6 +111,12 @@ namespace Telerik.WinControls.UI
             Editor.Dock = DockStyle.Fill;
             Editor.TextChanged += (sender, e) => OnTextChanged(e);
             Controls.Add(Editor);
+            BoundValueRefresh.Follow(this);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            BoundValueRefresh.WithoutWriteBack(this, () => base.OnHandleCreated(e));
         }
 
         internal TextBoxBase Editor { get; private set; }
@@ -280,6 +286,12 @@ namespace Telerik.WinControls.UI
             _picker.Dock = DockStyle.Fill;
             _picker.ValueChanged += (sender, e) => OnValueChanged(e);
             Controls.Add(_picker);
+            BoundValueRefresh.Follow(this);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            BoundValueRefresh.WithoutWriteBack(this, () => base.OnHandleCreated(e));
         }
 
         public event EventHandler ValueChanged;

@@ -141,6 +141,12 @@ namespace Telerik.WinControls.UI
             _shown = shown;
             _list.Dock = DockStyle.Fill;
             Controls.Add(_list);
+            BoundValueRefresh.Follow(this);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            BoundValueRefresh.WithoutWriteBack(this, () => base.OnHandleCreated(e));
         }
 
         public event PositionChangedEventHandler SelectedIndexChanged;

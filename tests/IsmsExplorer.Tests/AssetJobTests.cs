@@ -1,0 +1,65 @@
+using System.Linq;
+using System.Windows.Forms;
+using IsmsExplorer.Application;
+using IsmsExplorer.Application.AssetRegister;
+using IsmsExplorer.Model.AssetRegister;
+using IsmsExplorer.Model.Projects;
+using IsmsExplorer.UI.Models;
+using IsmsExplorer.UI.Views;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace IsmsExplorer.Tests
+{
+    /// <summary>
+    /// The asset register of the open ISMS, in the Assets window on the SQLite test database.
+    /// </summary>
+    public class AssetJobTests
+    {
+        public AssetJobTests()
+        {
+            TestDatabase.EnsureCreated();
+        }
+
+        [Fact]
+        public void AssetIsChosenRenamedAndAddedInTheAssetsWindow()
+        {
+            Project project = ServiceJobTests.NewProject();
+            Asset first = ServiceJobTests.NewAsset(project);
+            Asset second = ServiceJobTests.NewAsset(project);
+            UserSession.CurrentProject = project;
+            try
+            {
+                using (AssetView view = new AssetView())
+                {
+                    AssetViewModel model = view.ViewModel;
+                    Control name = view.Controls.Find("txtName", true)[0];
+                    Control valueCIA = view.Controls.Find("txtValueCIA", true)[0];
+                    view.Show();
+                    Assert.False(model.IsDirty);
+
+                    ((RadListControl)view.Controls.Find("listAssets", true)[0]).SelectedValue = second;
+                    Assert.Equal(second.Name, name.Text);
+
+                    name.Text = second.Name + " renamed";
+                    model.SaveCommand.Execute(view);
+                    Assert.False(model.IsDirty);
+
+                    model.AddCommand.Execute(view);
+                    Assert.Equal("", name.Text);
+                    name.Text = "New asset";
+                    valueCIA.Text = "4";
+                    model.SaveCommand.Execute(view);
+                    view.Close();
+                }
+            }
+            finally
+            {
+                UserSession.CurrentProject = null;
+            }
+
+            Assert.Equal(new[] { first.Name, second.Name + " renamed", "New asset" }.OrderBy(n => n),
+                AssetRegisterService.GetAllAssetsForProject(project).Select(a => a.Name).OrderBy(n => n));
+        }
+    }
+}
