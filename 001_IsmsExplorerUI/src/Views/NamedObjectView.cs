@@ -42,15 +42,12 @@ namespace IsmsExplorer.UI.Views
         /// <summary>
         /// The view model does not copy the selected item's name into Name, so the view does it on
         /// a new selection and when edit mode ends (Cancel Changes leaves the edited text behind).
-        /// Under Mono a binding does not follow changes the view model makes itself, so the list
-        /// is moved to a selection made by the view model here.
         /// </summary>
         protected void ViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             switch (e.PropertyName)
             {
                 case NamedObjectViewModel.SelectedItemPropertyName:
-                    listBox1.SelectedValue = ViewModel.SelectedItem;
                     ShowSelectedName();
                     UpdateCommands();
                     break;
@@ -75,8 +72,7 @@ namespace IsmsExplorer.UI.Views
         }
 
         /// <summary>
-        /// Goes through the name box, whose binding sets Name (the other way round, the box would
-        /// not follow under Mono).
+        /// Goes through the name box, whose binding sets Name.
         /// </summary>
         private void ShowSelectedName()
         {
