@@ -81,10 +81,12 @@ namespace IsmsExplorer.UI.Views
         }
 
         /// <summary>
-        /// Copies each command's enabled flag onto its button.
+        /// Copies each command's enabled flag onto its button, once the view model has worked
+        /// them out (nothing else does so for an empty list, and Add must then be possible).
         /// </summary>
         protected void UpdateCommands()
         {
+            ViewModel.UpdateCommands();
             btnEdit.Enabled = ViewModel.EditCommand.IsEnabled;
             btnSave.Enabled = ViewModel.SaveCommand.IsEnabled;
             btnAdd.Enabled = ViewModel.AddCommand.IsEnabled;
