@@ -22,11 +22,11 @@ namespace IsmsExplorer.Tests
         }
 
         [Fact]
-        public void AssetIsChosenRenamedAndAddedInTheAssetsWindow()
+        public void AssetIsChosenRenamedAddedAndDeletedInTheAssetsWindow()
         {
-            Project project = ServiceJobTests.NewProject();
-            Asset first = ServiceJobTests.NewAsset(project);
-            Asset second = ServiceJobTests.NewAsset(project);
+            Project project = TestDatabase.NewProject();
+            Asset first = TestDatabase.NewAsset(project);
+            Asset second = TestDatabase.NewAsset(project);
             UserSession.CurrentProject = project;
             try
             {
@@ -40,6 +40,8 @@ namespace IsmsExplorer.Tests
 
                     ((RadListControl)view.Controls.Find("listAssets", true)[0]).SelectedValue = second;
                     Assert.Equal(second.Name, name.Text);
+                    // The asset's category, loaded apart from the category list, is found in it.
+                    Assert.Equal(second.Category.ID, ((AssetCategory)((RadDropDownList)view.Controls.Find("cbCategory", true)[0]).SelectedValue).ID);
 
                     name.Text = second.Name + " renamed";
                     model.SaveCommand.Execute(view);
@@ -50,6 +52,13 @@ namespace IsmsExplorer.Tests
                     name.Text = "New asset";
                     valueCIA.Text = "4";
                     model.SaveCommand.Execute(view);
+
+                    ((RadListControl)view.Controls.Find("listAssets", true)[0]).SelectedValue = first;
+                    using (DialogAnswers dialogs = new DialogAnswers(question => DialogAnswers.Click(question, "Yes")))
+                    {
+                        model.DeleteCommand.Execute(view);
+                        dialogs.AssertAllAnswered();
+                    }
                     view.Close();
                 }
             }
@@ -58,7 +67,7 @@ namespace IsmsExplorer.Tests
                 UserSession.CurrentProject = null;
             }
 
-            Assert.Equal(new[] { first.Name, second.Name + " renamed", "New asset" }.OrderBy(n => n),
+            Assert.Equal(new[] { second.Name + " renamed", "New asset" }.OrderBy(n => n),
                 AssetRegisterService.GetAllAssetsForProject(project).Select(a => a.Name).OrderBy(n => n));
         }
     }

@@ -47,9 +47,62 @@ namespace IsmsExplorer.Tests
         }
 
         [Fact]
-        public void IsmsIsOpenedFromTheOpenDialog()
+        public void NewIsmsIsCreatedAndASecondOfTheSameNameInOtherCaseRefused()
         {
-            Project project = NewProject();
+            string name = TestDatabase.UniqueName("New ISMS");
+            try
+            {
+                using (MainView mainView = new MainView())
+                {
+                    mainView.Show();
+                    using (DialogAnswers dialogs = new DialogAnswers(
+                        dialog =>
+                        {
+                            dialog.Controls.Find("txtProjectName", true)[0].Text = name;
+                            DialogAnswers.Click(dialog, "btnOK");
+                        },
+                        message => message.DialogResult = DialogResult.OK))
+                    {
+                        mainView.ViewModel.NewProjectCommand.Execute(mainView);
+                        dialogs.AssertAllAnswered();
+                    }
+                    Assert.Equal(name, UserSession.CurrentProject.Name);
+                    Assert.Contains(name, mainView.Text);
+
+                    // Same name in capitals: the error is shown and the dialog stays open.
+                    string error = null;
+                    using (DialogAnswers dialogs = new DialogAnswers(
+                        dialog =>
+                        {
+                            dialog.Controls.Find("txtProjectName", true)[0].Text = name.ToUpperInvariant();
+                            DialogAnswers.Click(dialog, "btnOK");
+                            // The dialog stays open after the error; Cancel ends it.
+                            DialogAnswers.Click(dialog, "btnCancel");
+                        },
+                        message =>
+                        {
+                            error = message.Text;
+                            message.DialogResult = DialogResult.OK;
+                        }))
+                    {
+                        UserSession.CurrentProject = null;
+                        mainView.ViewModel.NewProjectCommand.Execute(mainView);
+                        dialogs.AssertAllAnswered();
+                    }
+                    Assert.Equal("Error creating ISMS", error);
+                }
+            }
+            finally
+            {
+                UserSession.CurrentProject = null;
+            }
+            Assert.Single(ProjectService.GetAllProjects(), p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        [Fact]
+        public void IsmsIsOpenedFromTheOpenDialogAndClosedWithItsWindows()
+        {
+            Project project = TestDatabase.NewProject();
             IWin32Window dialogOwner = null;
             try
             {
@@ -69,6 +122,15 @@ namespace IsmsExplorer.Tests
                     Assert.Equal(project.ID, UserSession.CurrentProject.ID);
                     Assert.Contains(project.Name, mainView.Text);
                     Assert.True(mainView.ViewModel.ViewAssetsCommand.IsEnabled);
+
+                    // Close ISMS closes the windows opened for it.
+                    mainView.ViewModel.ViewAssetsCommand.Execute(mainView);
+                    mainView.ViewModel.ViewIso27001ControlsCommand.Execute(mainView);
+                    Assert.Equal(2, mainView.MdiChildren.Length);
+                    mainView.ViewModel.CloseProjectCommand.Execute(mainView);
+                    Assert.Empty(mainView.MdiChildren);
+                    Assert.Null(UserSession.CurrentProject);
+                    Assert.False(mainView.ViewModel.ViewAssetsCommand.IsEnabled);
                 }
             }
             finally
@@ -80,8 +142,8 @@ namespace IsmsExplorer.Tests
         [Fact]
         public void IsmsIsRenamedAndGetsItsScopeAndSoaDocumentsFromTheOpenDialog()
         {
-            Project project = NewProject();
-            IsmsDocumentLink document = NewDocument(project, "scope and soa");
+            Project project = TestDatabase.NewProject();
+            IsmsDocumentLink document = TestDatabase.NewDocumentLink(project, "scope and soa");
             string renamed = project.Name + " renamed";
             OpenProjectViewModel open = new OpenProjectViewModel();
             open.SelectedProject = open.ProjectsList.Single(p => p.ID == project.ID);
@@ -92,12 +154,12 @@ namespace IsmsExplorer.Tests
                 dialog =>
                 {
                     dialog.Controls.Find("txtProjectName", true)[0].Text = renamed;
-                    Click(dialog, "btnScope");
-                    Click(dialog, "btnSoA");
-                    Click(dialog, "btnOK");
+                    DialogAnswers.Click(dialog, "btnScope");
+                    DialogAnswers.Click(dialog, "btnSoA");
+                    DialogAnswers.Click(dialog, "btnOK");
                 },
-                picker => Click(picker, "btnSelect"),
-                picker => Click(picker, "btnSelect"),
+                picker => DialogAnswers.Click(picker, "btnSelect"),
+                picker => DialogAnswers.Click(picker, "btnSelect"),
                 message => message.DialogResult = DialogResult.OK))
             {
                 open.EditCommand.Execute(null);
@@ -115,9 +177,9 @@ namespace IsmsExplorer.Tests
         [Fact]
         public void DocumentIsPickedAmongTheDocumentsOfTheOpenIsms()
         {
-            Project project = NewProject();
-            Guid[] documents = { NewDocument(project, "policy").DocumentID, NewDocument(project, "procedure").DocumentID };
-            NewDocument(NewProject(), "another ISMS's");
+            Project project = TestDatabase.NewProject();
+            Guid[] documents = { TestDatabase.NewDocumentLink(project, "policy").DocumentID, TestDatabase.NewDocumentLink(project, "procedure").DocumentID };
+            TestDatabase.NewDocumentLink(TestDatabase.NewProject(), "another ISMS's");
             List<Guid> listed = null;
             IsmsDocumentLink picked;
             UserSession.CurrentProject = project;
@@ -128,7 +190,7 @@ namespace IsmsExplorer.Tests
                     IsmsDocumentSelectionViewModel selection = ((IsmsDocumentSelectionView)dialog).ViewModel;
                     listed = selection.DocumentsSource.Cast<IsmsDocumentLink>().Select(d => d.DocumentID).ToList();
                     selection.DocumentsSource.Position = 1;
-                    Click(dialog, "btnSelect");
+                    DialogAnswers.Click(dialog, "btnSelect");
                 }))
                 {
                     picked = UIHelper.SelectIsmsDocument(null);
@@ -149,7 +211,9 @@ namespace IsmsExplorer.Tests
         /// </summary>
         private static void AddRenameAndDelete(NamedObjectView view, Func<IEnumerable<INamedObject>> stored)
         {
-            string name = TestDatabase.UniqueName("Item");
+            // A quote in the name must be doubled in the SQL, and the N'...' prefix of the name
+            // lookups rewritten only outside the literal.
+            string name = TestDatabase.UniqueName("O'Brien N'Lab");
             string renamed = name + " renamed";
             NamedObjectViewModel model = view.ViewModel;
             using (view)
@@ -176,85 +240,6 @@ namespace IsmsExplorer.Tests
                 model.DeleteCommand.Execute(view);
                 Assert.DoesNotContain(stored(), i => i.Name == renamed);
                 dialogs.AssertAllAnswered();
-            }
-        }
-
-        private static Project NewProject()
-        {
-            Project project = new Project(TestDatabase.UniqueName("ISMS")) { StartDate = DateTime.Today };
-            ProjectService.SaveProject(project);
-            return project;
-        }
-
-        private static IsmsDocumentLink NewDocument(Project project, string name)
-        {
-            IsmsDocumentLink document = new IsmsDocumentLink
-            {
-                ProjectID = project.ID,
-                DocumentName = name,
-                DocumentURL = "/srv/isms/" + name + ".doc",
-                RepositoryTypeID = 1
-            };
-            DocumentService.SaveIsmsDocumentLink(document);
-            return document;
-        }
-
-        private static void Click(Form form, string button)
-        {
-            ((IButtonControl)form.Controls.Find(button, true)[0]).PerformClick();
-        }
-
-        /// <summary>
-        /// Answers the modal dialogs a job opens, in the order they open, from a timer that ticks
-        /// inside their message loops. A dialog beyond the expected ones (an error message) is
-        /// closed and reported, and so is an answer that throws.
-        /// </summary>
-        private sealed class DialogAnswers : IDisposable
-        {
-            private readonly Queue<Action<Form>> _answers;
-            private readonly HashSet<Form> _answered = new HashSet<Form>();
-            private readonly List<string> _problems = new List<string>();
-            private readonly Timer _timer = new Timer { Interval = 50 };
-
-            public DialogAnswers(params Action<Form>[] answers)
-            {
-                _answers = new Queue<Action<Form>>(answers);
-                _timer.Tick += delegate
-                {
-                    Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && !_answered.Contains(f));
-                    if (dialog == null)
-                        return;
-                    _answered.Add(dialog);
-                    Action<Form> answer = _answers.Count > 0 ? _answers.Dequeue() : null;
-                    // Answered from the dialog's message loop, not from the tick: a dialog the
-                    // answer opens is then answered by later ticks.
-                    dialog.BeginInvoke((Action)delegate
-                    {
-                        try
-                        {
-                            if (answer == null)
-                                throw new InvalidOperationException("unexpected dialog");
-                            answer(dialog);
-                        }
-                        catch (Exception ex)
-                        {
-                            _problems.Add(dialog.GetType().Name + " \"" + dialog.Text + "\": " + ex.Message);
-                            dialog.DialogResult = DialogResult.Abort;
-                        }
-                    });
-                };
-                _timer.Start();
-            }
-
-            public void AssertAllAnswered()
-            {
-                Assert.Empty(_problems);
-                Assert.Empty(_answers);
-            }
-
-            public void Dispose()
-            {
-                _timer.Dispose();
             }
         }
     }

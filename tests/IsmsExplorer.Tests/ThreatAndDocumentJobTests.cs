@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using IsmsExplorer.Application;
 using IsmsExplorer.Application.Documents;
@@ -9,11 +10,13 @@ using IsmsExplorer.Application.Iso27001;
 using IsmsExplorer.Application.RiskRegister;
 using IsmsExplorer.Model.AssetRegister;
 using IsmsExplorer.Model.Documents;
+using IsmsExplorer.Model.Iso27001;
 using IsmsExplorer.Model.Projects;
 using IsmsExplorer.Model.RiskRegister;
 using IsmsExplorer.UI.Models;
 using IsmsExplorer.UI.Models.DTO;
 using IsmsExplorer.UI.Views;
+using Telerik.WinControls.UI;
 using Xunit;
 
 namespace IsmsExplorer.Tests
@@ -25,6 +28,14 @@ namespace IsmsExplorer.Tests
     /// </summary>
     public class ThreatAndDocumentJobTests
     {
+        /// <summary>
+        /// A menu item of a form (menu items are not among its controls).
+        /// </summary>
+        private static object Field(Form form, string name)
+        {
+            return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
         public ThreatAndDocumentJobTests()
         {
             TestDatabase.EnsureCreated();
@@ -62,7 +73,7 @@ namespace IsmsExplorer.Tests
         public void ThreatAndTreatmentAreEditedInTheEditForm()
         {
             Asset asset = NewAssetOfOpenIsms();
-            NewThreatOf(asset);
+            TestDatabase.NewThreat(asset);
             using (ThreatsAndTreatmentsViewModel threats = new ThreatsAndTreatmentsViewModel(null) { SelectedAsset = asset })
             using (ThreatsAndTreatmentsEditForm form = new ThreatsAndTreatmentsEditForm { IsEditForm = true, Asset = asset })
             {
@@ -88,13 +99,16 @@ namespace IsmsExplorer.Tests
         public void SeveralIsoControlsAreLinkedToATreatmentAtOnceAndOneUnlinked()
         {
             Asset asset = NewAssetOfOpenIsms();
-            Threat threat = NewThreatOf(asset);
+            Threat threat = TestDatabase.NewThreat(asset);
             using (ThreatsAndTreatmentsViewModel threats = new ThreatsAndTreatmentsViewModel(null) { SelectedAsset = asset })
             {
                 List<string> errors = new List<string>();
                 threats.ErrorOccurred += (s, e) => errors.Add(e.Message);
-                ChooseControlsInTheSelectionDialog(0, 1);
-                threats.AddNewIsoControl();
+                using (DialogAnswers dialogs = new DialogAnswers(ChooseControls(0, 1)))
+                {
+                    threats.AddNewIsoControl();
+                    dialogs.AssertAllAnswered();
+                }
                 Assert.Equal(new[] { "A.5.1.1", "A.5.1.2" }, threats.IsoControlsList.Select(c => c.ReferenceID).OrderBy(r => r));
 
                 threats.DisassociateCurrentIsoControlFromTreatment();
@@ -111,10 +125,10 @@ namespace IsmsExplorer.Tests
             using (IsmsDocumentLinkView register = new IsmsDocumentLinkView())
             {
                 register.Show();
-                Press(register, "btnAdd");
+                DialogAnswers.Click(register, "btnAdd");
                 register.Controls["txtName"].Text = "Access policy.docx";
                 register.Controls["txtUrl"].Text = "/docs/access policy.docx";
-                Press(register, "btnSave");
+                DialogAnswers.Click(register, "btnSave");
 
                 Assert.Same(register.ViewModel.DocumentList.Single(), register.ViewModel.SelectedDocument);
             }
@@ -128,13 +142,13 @@ namespace IsmsExplorer.Tests
         public void DocumentLinkIsEditedInTheRegister()
         {
             Project project = NewOpenIsms();
-            IsmsDocumentLink link = NewDocumentLinkOf(project);
+            IsmsDocumentLink link = TestDatabase.NewDocumentLink(project, "Policy.pdf");
             using (IsmsDocumentLinkView register = new IsmsDocumentLinkView())
             {
                 register.Show();
                 Assert.Equal("Policy.pdf", register.Controls["txtName"].Text);
                 register.Controls["txtVersion"].Text = "2.1";
-                Press(register, "btnSave");
+                DialogAnswers.Click(register, "btnSave");
             }
 
             IsmsDocumentLink saved = DocumentService.GetAllIsmsDocumentLinksForProject(project.ID).Single();
@@ -146,12 +160,15 @@ namespace IsmsExplorer.Tests
         public void DocumentLinkIsDeletedFromTheRegister()
         {
             Project project = NewOpenIsms();
-            NewDocumentLinkOf(project);
+            TestDatabase.NewDocumentLink(project, "Policy.pdf");
             using (IsmsDocumentLinkView register = new IsmsDocumentLinkView())
             {
                 register.Show();
-                AnswerDialog(f => f.GetType().Name == "MessageBoxForm", dialog => PressButton(dialog, "Yes"));
-                Press(register, "btnDelete");
+                using (DialogAnswers dialogs = new DialogAnswers(question => DialogAnswers.Click(question, "Yes")))
+                {
+                    DialogAnswers.Click(register, "btnDelete");
+                    dialogs.AssertAllAnswered();
+                }
             }
 
             Assert.Empty(DocumentService.GetAllIsmsDocumentLinksForProject(project.ID));
@@ -168,12 +185,15 @@ namespace IsmsExplorer.Tests
                 using (IsmsDocumentLinkView register = new IsmsDocumentLinkView())
                 {
                     register.Show();
-                    AnswerDialog(f => f.GetType().Name == "DialogForm", dialog =>
+                    using (DialogAnswers dialogs = new DialogAnswers(dialog =>
                     {
-                        AllControls(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                        PressButton(dialog, "Open");
-                    });
-                    Press(register, "btnBrowse");
+                        DialogAnswers.AllControls(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                        DialogAnswers.Click(dialog, "Open");
+                    }))
+                    {
+                        DialogAnswers.Click(register, "btnBrowse");
+                        dialogs.AssertAllAnswered();
+                    }
 
                     Assert.Equal(Path.GetFileName(path), register.ViewModel.FileName);
                     Assert.Equal(path, register.ViewModel.URL);
@@ -191,18 +211,85 @@ namespace IsmsExplorer.Tests
         public void IsoControlsAreLinkedToADocumentAndUnlinked()
         {
             Project project = NewOpenIsms();
-            IsmsDocumentLink link = NewDocumentLinkOf(project);
+            IsmsDocumentLink link = TestDatabase.NewDocumentLink(project, "Policy.pdf");
             using (IsmsDocumentLinkView register = new IsmsDocumentLinkView())
             {
                 register.Show();
-                ChooseControlsInTheSelectionDialog(0, 1);
-                Press(register, "btnAddControls");
+                using (DialogAnswers dialogs = new DialogAnswers(ChooseControls(0, 1)))
+                {
+                    DialogAnswers.Click(register, "btnAddControls");
+                    dialogs.AssertAllAnswered();
+                }
                 Assert.Equal(2, Iso27001ControlService.FindAllControlsForDocument(project.ID, link.DocumentID).Count());
 
-                Press(register, "btnRemoveControl");
+                DialogAnswers.Click(register, "btnRemoveControl");
             }
 
             Assert.Single(Iso27001ControlService.FindAllControlsForDocument(project.ID, link.DocumentID));
+        }
+
+        [Fact]
+        public void ThreatIsDeletedWithItsTreatmentAndControlLinks()
+        {
+            Asset asset = NewAssetOfOpenIsms();
+            Threat threat = TestDatabase.NewThreat(asset);
+            RiskRegisterService.AssociateIsoControls(threat.Treatment, new[] { Iso27001ControlService.FindControlByID(1) });
+            using (ThreatsAndTreatmentsViewModel threats = new ThreatsAndTreatmentsViewModel(null) { SelectedAsset = asset })
+            {
+                threats.DeleteSelectedThreatAndTreatment();
+            }
+
+            Assert.Empty(RiskRegisterService.GetThreatsForAsset(asset));
+            Assert.Null(RiskRegisterService.GetTreatmentForThreat(threat));
+        }
+
+        [Fact]
+        public void DocumentIsLinkedToTheControlOfATreatmentAndUnlinked()
+        {
+            Asset asset = NewAssetOfOpenIsms();
+            Threat threat = TestDatabase.NewThreat(asset);
+            Iso27001Control control = Iso27001ControlService.FindControlByID(1);
+            RiskRegisterService.AssociateIsoControls(threat.Treatment, new[] { control });
+            IsmsDocumentLink link = TestDatabase.NewDocumentLink(asset.Project, "Backup procedure.odt");
+            using (ThreatsAndTreatmentsViewModel threats = new ThreatsAndTreatmentsViewModel(null) { SelectedAsset = asset })
+            {
+                threats.AssociateDocumentsWithSelectedIsoControl(link);
+                Assert.Equal(new[] { control }, Iso27001ControlService.FindAllControlsForDocument(asset.Project.ID, link.DocumentID));
+
+                threats.DisassociateSelectedDocumentFromIsoControl();
+            }
+
+            Assert.Empty(Iso27001ControlService.FindAllControlsForDocument(asset.Project.ID, link.DocumentID));
+        }
+
+        [Fact]
+        public void SoaItemIsAdoptedWithADocumentReferenceInTheEditForm()
+        {
+            Project project = NewOpenIsms();
+            IsmsDocumentLink link = TestDatabase.NewDocumentLink(project, "Policy.pdf");
+            new StatementOfApplicabilityViewModel(null).CreateEmptySoaTemplate(null);
+            using (StatementOfApplicabilityView view = new StatementOfApplicabilityView())
+            using (DialogAnswers dialogs = new DialogAnswers(
+                form =>
+                {
+                    DialogAnswers.Find<RadDropDownList>(form, "cbAdopted").SelectedIndex = 1;
+                    DialogAnswers.Find<Control>(form, "txtJustification").Text = "Required by policy";
+                    ((RadMenuItem)Field(form, "btnAddDocument")).PerformClick();
+                    DialogAnswers.Click(form, "btnOK");
+                },
+                picker => DialogAnswers.Click(picker, "btnSelect")))
+            {
+                view.Show();
+                // Right-click > Edit on the first item (A.5.1.1).
+                ((RadMenuItem)Field(view, "ctxMnuEdit")).PerformClick();
+                dialogs.AssertAllAnswered();
+            }
+
+            StatementOfApplicability.SoaItem item = RiskRegisterService.GetStatementOfApplicability(project.ID).Items.Single(i => i.ControlID == 1);
+            Assert.True(item.Adopted);
+            Assert.Equal("Required by policy", item.Justification);
+            // The template's "N/A" stays beside the added document.
+            Assert.Equal(new[] { "N/A", link.DocumentURL }, item.Reference.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
         }
 
         [Fact]
@@ -217,92 +304,35 @@ namespace IsmsExplorer.Tests
                 Assert.Equal(133, soa.SoaItemSource.Count);
             }
 
-            Assert.Equal(133, RiskRegisterService.GetStatementOfApplicability(project.ID).Items.Count);
+            // 133 new items all with ID 0 in one commit: each is written once, in catalogue order.
+            List<StatementOfApplicability.SoaItem> items = RiskRegisterService.GetStatementOfApplicability(project.ID).Items;
+            Assert.Equal(Enumerable.Range(1, 133), items.OrderBy(i => i.ID).Select(i => i.ControlID));
         }
 
         private static Project NewOpenIsms()
         {
-            Project project = ServiceJobTests.NewProject();
+            Project project = TestDatabase.NewProject();
             UserSession.CurrentProject = project;
             return project;
         }
 
         private static Asset NewAssetOfOpenIsms()
         {
-            return ServiceJobTests.NewAsset(NewOpenIsms());
-        }
-
-        private static Threat NewThreatOf(Asset asset)
-        {
-            Threat threat = new Threat(0, asset) { ProjectID = asset.Project.ID, ThreatIdentification = "Flood", Vulnerability = 1, Likelihood = 1, Impact = 3 };
-            threat.Treatment = new Treatment { ProjectID = asset.Project.ID, Reference = "N/A", V = 1, L = 1, I = 3 };
-            RiskRegisterService.SaveThreatAndTreatment(threat);
-            return threat;
-        }
-
-        private static IsmsDocumentLink NewDocumentLinkOf(Project project)
-        {
-            IsmsDocumentLink link = new IsmsDocumentLink { ProjectID = project.ID, DocumentName = "Policy.pdf", DocumentURL = "/docs/policy.pdf" };
-            DocumentService.SaveIsmsDocumentLink(link);
-            return link;
+            return TestDatabase.NewAsset(NewOpenIsms());
         }
 
         /// <summary>
-        /// Picks the given rows of the ISO control selection dialog the next time it opens.
+        /// The answer to the ISO control selection dialog that picks the given rows.
         /// </summary>
-        private static void ChooseControlsInTheSelectionDialog(params int[] rows)
+        private static Action<Form> ChooseControls(params int[] rows)
         {
-            AnswerDialog(f => f is Iso27001ControlSelectionView, dialog =>
+            return dialog =>
             {
-                DataGridView grid = AllControls(dialog).OfType<DataGridView>().First();
+                DataGridView grid = DialogAnswers.AllControls(dialog).OfType<DataGridView>().First();
                 foreach (int row in rows)
-                {
                     grid.Rows[row].Selected = true;
-                }
-                PressButton(dialog, "Select");
-            });
-        }
-
-        /// <summary>
-        /// Runs answer on the first open form that isDialog accepts, from a timer of the calling
-        /// thread, so it runs inside the modal loop of a dialog opened afterwards.
-        /// </summary>
-        private static void AnswerDialog(Func<Form, bool> isDialog, Action<Form> answer)
-        {
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(isDialog);
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    answer(dialog);
-                }
+                DialogAnswers.Click(dialog, "Select");
             };
-            timer.Start();
-        }
-
-        private static void Press(Form form, string buttonName)
-        {
-            ((Button)form.Controls[buttonName]).PerformClick();
-        }
-
-        private static void PressButton(Form dialog, string text)
-        {
-            AllControls(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
-        }
-
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in AllControls(child))
-                {
-                    yield return grandChild;
-                }
-            }
         }
     }
 }

@@ -15,13 +15,6 @@ namespace IsmsExplorer.Tests
     /// </summary>
     public class ViewModelBaseTests
     {
-        /// <summary>
-        /// The open-ISMS dialog as OpenProjectViewModel sees it.
-        /// </summary>
-        private class OpenProjectDialog : Form, IOpenProjectView
-        {
-        }
-
         public ViewModelBaseTests()
         {
             TestDatabase.EnsureCreated();
@@ -46,7 +39,7 @@ namespace IsmsExplorer.Tests
         [Fact]
         public void ThreatsFollowTheAssetSelectedInTheOpenAssetsWindow()
         {
-            Asset asset = ServiceJobTests.NewAsset(ServiceJobTests.NewProject());
+            Asset asset = TestDatabase.NewAsset(TestDatabase.NewProject());
             UserSession.CurrentProject = asset.Project;
             try
             {
@@ -77,10 +70,10 @@ namespace IsmsExplorer.Tests
         [Fact]
         public void CancelEndsTheOpenIsmsDialog()
         {
-            using (OpenProjectDialog dialog = new OpenProjectDialog())
+            using (OpenProjectView dialog = new OpenProjectView())
             using (Timer failSafe = new Timer { Interval = 10000 })
             {
-                OpenProjectViewModel model = new OpenProjectViewModel(dialog);
+                OpenProjectViewModel model = dialog.ViewModel;
                 dialog.Shown += (sender, e) =>
                 {
                     failSafe.Start();
