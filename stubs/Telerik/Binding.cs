@@ -2,6 +2,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI
@@ -11,7 +12,8 @@ namespace Telerik.WinControls.UI
     /// change the view model signals (INotifyPropertyChanged) reaching the controls bound to it,
     /// and on a value the binding itself puts into a control not being written back to the view
     /// model, as on .NET Framework. Mono's Binding does neither, so the bound editors and lists
-    /// do both here.
+    /// do both here. The lists and grids also get past two ways Mono's BindingSource differs
+    /// (CurrentOf, RaiseMissedCurrentChanged).
     /// </summary>
     internal static class BoundValueRefresh
     {
@@ -30,6 +32,35 @@ namespace Telerik.WinControls.UI
                     };
                 }
             };
+        }
+
+        /// <summary>
+        /// Mono's BindingSource raises PositionChanged but not CurrentChanged when a change of its
+        /// list moves the position (the first item added, the last one gone), so view models
+        /// that follow the current item on CurrentChanged miss it; .NET raises both. A grid bound
+        /// to the source calls this on PositionChanged with the item it last saw as current, and
+        /// it raises CurrentChanged if the current item is now another one. While Mono's position
+        /// still lags behind a new list (-1 with items present) it waits.
+        /// </summary>
+        public static void RaiseMissedCurrentChanged(BindingSource source, object lastCurrent)
+        {
+            var position = source.Position;
+            if ((position < 0 ? source.Count == 0 : position < source.Count)
+                && !ReferenceEquals(CurrentOf(source), lastCurrent))
+            {
+                typeof(BindingSource).GetMethod("OnCurrentChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(source, new object[] { EventArgs.Empty });
+            }
+        }
+
+        /// <summary>
+        /// The source's current item, or null. While Mono's source takes in a new list its
+        /// position can be -1 with items present, and Current then throws.
+        /// </summary>
+        public static object CurrentOf(BindingSource source)
+        {
+            var position = source.Position;
+            return position >= 0 && position < source.Count ? source[position] : null;
         }
 
         /// <summary>

@@ -364,7 +364,7 @@ namespace Telerik.WinControls.UI
             var source = _dataSource as BindingSource;
             if (source != null)
             {
-                Refill(FindItem(source.Current));
+                Refill(FindItem(BoundValueRefresh.CurrentOf(source)));
             }
             else
             {
@@ -403,7 +403,7 @@ namespace Telerik.WinControls.UI
             {
                 return;
             }
-            var item = FindItem(((BindingSource)_dataSource).Current);
+            var item = FindItem(BoundValueRefresh.CurrentOf((BindingSource)_dataSource));
             if (item != null && item != SelectedItem)
             {
                 SelectedItem = item;
@@ -461,7 +461,15 @@ namespace Telerik.WinControls.UI
             : base(listBox, listBox.Items)
         {
             listBox.SelectedIndexChanged += (sender, e) => OnListSelectionChanged();
-            listBox.MouseDown += (sender, e) => OnMouseDown(e);
+            listBox.MouseDown += (sender, e) =>
+            {
+                // A press gives the list the keyboard (see GridTableView.Grid_MouseDown).
+                if (!listBox.Focused)
+                {
+                    listBox.Focus();
+                }
+                OnMouseDown(e);
+            };
             listBox.DoubleClick += (sender, e) => OnDoubleClick(e);
             listBox.KeyDown += (sender, e) => OnKeyDown(e);
         }

@@ -27,6 +27,7 @@ namespace Telerik.WinControls.UI
         private readonly List<int> _shown = new List<int>();
         private readonly Dictionary<int, GridRowElement> _rowElements = new Dictionary<int, GridRowElement>();
         private BindingSource _source;
+        private object _current;
         private GridTableView _child;
         private string _childMember;
         private bool _filtering;
@@ -86,6 +87,7 @@ namespace Telerik.WinControls.UI
                 _source.CurrentChanged -= Source_CurrentChanged;
             }
             _source = source;
+            _current = _source == null ? null : BoundValueRefresh.CurrentOf(_source);
             if (_source != null)
             {
                 _source.ListChanged += Source_ListChanged;
@@ -217,11 +219,13 @@ namespace Telerik.WinControls.UI
 
         private void Source_PositionChanged(object sender, EventArgs e)
         {
+            BoundValueRefresh.RaiseMissedCurrentChanged(_source, _current);
             SelectCurrent();
         }
 
         private void Source_CurrentChanged(object sender, EventArgs e)
         {
+            _current = BoundValueRefresh.CurrentOf(_source);
             UpdateChild();
         }
 
@@ -400,6 +404,12 @@ namespace Telerik.WinControls.UI
         /// </summary>
         private void Grid_MouseDown(object sender, MouseEventArgs e)
         {
+            // A press gives the table the keyboard (its KeyDown is the grid's). Mono does not
+            // after a dialog has closed until another control has been clicked.
+            if (!_grid.Focused)
+            {
+                _grid.Focus();
+            }
             if (e.Button == MouseButtons.Right)
             {
                 DataGridView.HitTestInfo hit = _grid.HitTest(e.X, e.Y);
