@@ -22,7 +22,7 @@ namespace IsmsExplorer.Tests
         }
 
         [Fact]
-        public void AssetIsChosenRenamedAddedAndDeletedInTheAssetsWindow()
+        public void AssetIsChosenRenamedAddedDeletedAndReloadedInTheAssetsWindow()
         {
             Project project = TestDatabase.NewProject();
             Asset first = TestDatabase.NewAsset(project);
@@ -59,6 +59,16 @@ namespace IsmsExplorer.Tests
                         model.DeleteCommand.Execute(view);
                         dialogs.AssertAllAnswered();
                     }
+
+                    // Refresh reloads the assets and shows the first one (an error would open a
+                    // dialog nobody expects).
+                    using (DialogAnswers dialogs = new DialogAnswers())
+                    {
+                        model.RefreshCommand.Execute(view);
+                        System.Windows.Forms.Application.DoEvents();
+                        dialogs.AssertAllAnswered();
+                    }
+                    Assert.Equal(((Asset)model.AssetList[0]).Name, name.Text);
                     view.Close();
                 }
             }

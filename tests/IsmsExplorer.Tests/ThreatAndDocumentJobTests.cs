@@ -244,6 +244,25 @@ namespace IsmsExplorer.Tests
         }
 
         [Fact]
+        public void ThreatsWindowShowsNoControlsForAnAssetWithoutThreats()
+        {
+            Asset asset = NewAssetOfOpenIsms();
+            Threat threat = TestDatabase.NewThreat(asset);
+            RiskRegisterService.AssociateIsoControls(threat.Treatment, new[] { Iso27001ControlService.FindControlByID(1) });
+            Asset withoutThreats = TestDatabase.NewAsset(asset.Project);
+            using (ThreatsAndTreatmentsView view = new ThreatsAndTreatmentsView())
+            {
+                view.Show();
+                view.ViewModel.SelectedAsset = asset;
+                Assert.Single(view.ViewModel.IsoControlsList);
+
+                view.ViewModel.SelectedAsset = withoutThreats;
+                Assert.Empty(view.ViewModel.IsoControlsList);
+                view.Close();
+            }
+        }
+
+        [Fact]
         public void DocumentIsLinkedToTheControlOfATreatmentAndUnlinked()
         {
             Asset asset = NewAssetOfOpenIsms();
