@@ -2,6 +2,8 @@
 // (001_IsmsExplorerUI/src); built on System.Windows.Forms.
 // The message box UIHelper shows for errors, information and yes/no questions.
 
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Telerik.WinControls
@@ -26,23 +28,67 @@ namespace Telerik.WinControls
             return Show(owner, text, caption, buttons, icon, MessageBoxDefaultButton.Button1);
         }
 
+        /// <summary>
+        /// A form of its own: Mono's MessageBox form throws on some letter keys. Enter presses
+        /// the default button.
+        /// </summary>
         public static DialogResult Show(IWin32Window owner, string text, string caption,
             MessageBoxButtons buttons, RadMessageIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            return MessageBox.Show(owner, HtmlText.ToPlain(text), HtmlText.ToPlain(caption) ?? string.Empty,
-                buttons, ToMessageBoxIcon(icon), defaultButton);
+            DialogResult[] results = buttons == MessageBoxButtons.YesNo
+                ? new[] { DialogResult.Yes, DialogResult.No }
+                : new[] { DialogResult.OK };
+            using (Form box = new Form())
+            {
+                box.Text = HtmlText.ToPlain(caption) ?? string.Empty;
+                box.FormBorderStyle = FormBorderStyle.FixedDialog;
+                box.MinimizeBox = false;
+                box.MaximizeBox = false;
+                box.ShowInTaskbar = false;
+                box.StartPosition = owner == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
+                Icon image = ToSystemIcon(icon);
+                box.Paint += (s, e) => e.Graphics.DrawIcon(image, 14, 14);
+
+                Label label = new Label();
+                label.AutoSize = true;
+                label.MaximumSize = new Size(420, 0);
+                label.Text = HtmlText.ToPlain(text);
+                label.Location = new Point(60, 20);
+                box.Controls.Add(label);
+
+                Size textSize = label.PreferredSize;
+                int buttonTop = Math.Max(textSize.Height, 32) + 34;
+                int width = Math.Max(textSize.Width + 78, results.Length * 87 + 12);
+                box.ClientSize = new Size(width, buttonTop + 35);
+                int defaultIndex = defaultButton == MessageBoxDefaultButton.Button2 ? results.Length - 1 : 0;
+                for (int i = 0; i < results.Length; i++)
+                {
+                    Button button = new Button();
+                    button.Name = results[i].ToString();
+                    button.Text = results[i].ToString();
+                    button.DialogResult = results[i];
+                    button.SetBounds(width - (results.Length - i) * 87, buttonTop, 75, 23);
+                    box.Controls.Add(button);
+                    if (i == defaultIndex)
+                    {
+                        box.AcceptButton = button;
+                        box.ActiveControl = button;
+                    }
+                }
+                return box.ShowDialog(owner);
+            }
         }
 
-        private static MessageBoxIcon ToMessageBoxIcon(RadMessageIcon icon)
+        private static Icon ToSystemIcon(RadMessageIcon icon)
         {
             switch (icon)
             {
                 case RadMessageIcon.Error:
-                    return MessageBoxIcon.Error;
+                    return SystemIcons.Error;
                 case RadMessageIcon.Question:
-                    return MessageBoxIcon.Question;
+                    return SystemIcons.Question;
                 default:
-                    return MessageBoxIcon.Information;
+                    return SystemIcons.Information;
             }
         }
     }

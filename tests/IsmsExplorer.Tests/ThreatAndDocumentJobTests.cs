@@ -263,6 +263,57 @@ namespace IsmsExplorer.Tests
         }
 
         [Fact]
+        public void ThreatsWindowOpensBesideTheControlsWindowShowingALaterSection()
+        {
+            Asset asset = NewAssetOfOpenIsms();
+            TestDatabase.NewThreat(asset);
+            TestDatabase.NewThreat(asset);
+            try
+            {
+                using (MainView mainView = new MainView())
+                {
+                    mainView.Show();
+                    using (DialogAnswers dialogs = new DialogAnswers(dialog =>
+                    {
+                        OpenProjectView open = (OpenProjectView)dialog;
+                        open.ViewModel.SelectedProject = open.ViewModel.ProjectsList.Single(p => p.ID == asset.Project.ID);
+                        open.ViewModel.OpenCommand.Execute(open);
+                    }))
+                    {
+                        mainView.ViewModel.OpenProjectCommand.Execute(mainView);
+                        dialogs.AssertAllAnswered();
+                    }
+                    mainView.ViewModel.ViewIso27001ControlsCommand.Execute(mainView);
+                    // Sections, subsections and controls, one table each; A.11 is the seventh
+                    // section and A.11.2 its second subsection.
+                    DataGridView[] tables = DialogAnswers.AllControls(mainView.MdiChildren.OfType<Iso27001ControlsView>().Single()).OfType<DataGridView>().ToArray();
+                    tables[0].CurrentCell = tables[0].Rows[6].Cells[0];
+                    tables[1].CurrentCell = tables[1].Rows[1].Cells[0];
+
+                    mainView.ViewModel.ViewAssetsCommand.Execute(mainView);
+                    ((RadListControl)mainView.MdiChildren.OfType<AssetView>().Single().Controls.Find("listAssets", true)[0]).SelectedValue = asset;
+                    mainView.ViewModel.ViewThreatsCommand.Execute(mainView);
+                    System.Windows.Forms.Application.DoEvents();
+
+                    RadGridView threats = DialogAnswers.Find<RadGridView>(mainView.MdiChildren.OfType<ThreatsAndTreatmentsView>().Single(), "gvThreats");
+                    Assert.Equal(2, DialogAnswers.AllControls(threats).OfType<DataGridView>().First().Rows.Count);
+                    Assert.Equal("A.11", tables[0].CurrentRow.Cells[0].Value);
+                    Assert.Equal("A.11.2", tables[1].CurrentRow.Cells[0].Value);
+                    Assert.Equal(4, tables[2].Rows.Count);
+
+                    // Back to A.5, which has one subsection.
+                    tables[0].CurrentCell = tables[0].Rows[0].Cells[0];
+                    Assert.Equal("A.5.1", tables[1].Rows.Cast<DataGridViewRow>().Single().Cells[0].Value);
+                    mainView.ViewModel.CloseProjectCommand.Execute(mainView);
+                }
+            }
+            finally
+            {
+                UserSession.CurrentProject = null;
+            }
+        }
+
+        [Fact]
         public void DocumentIsLinkedToTheControlOfATreatmentAndUnlinked()
         {
             Asset asset = NewAssetOfOpenIsms();

@@ -41,7 +41,7 @@ namespace Telerik.WinControls.UI
             Template = template;
             template.View = this;
 
-            _grid = new DataGridView();
+            _grid = new TableGrid(this);
             _grid.Dock = DockStyle.Fill;
             _grid.ReadOnly = true;
             _grid.AllowUserToAddRows = false;
@@ -236,7 +236,8 @@ namespace Telerik.WinControls.UI
                 return;
             }
             object current = _source != null ? _source.Current : null;
-            _child._source.DataSource = GridBinding.GetPathValue(current, _childMember);
+            // A new source each time: Mono's keeps the old position past the end of a shorter list.
+            _child.SetSource(new BindingSource(GridBinding.GetPathValue(current, _childMember), ""));
         }
 
         /// <summary>Builds the grid columns from the template's columns when they have changed.</summary>
@@ -588,6 +589,34 @@ namespace Telerik.WinControls.UI
             finally
             {
                 _sizingRows = false;
+            }
+        }
+
+        /// <summary>
+        /// Mono's DataGridView makes its first cell current when its binding context changes (as
+        /// when another window of the MDI parent is created); the table keeps its current row.
+        /// </summary>
+        private sealed class TableGrid : DataGridView
+        {
+            private readonly GridTableView _table;
+
+            internal TableGrid(GridTableView table)
+            {
+                _table = table;
+            }
+
+            protected override void OnBindingContextChanged(EventArgs e)
+            {
+                _table._syncing = true;
+                try
+                {
+                    base.OnBindingContextChanged(e);
+                }
+                finally
+                {
+                    _table._syncing = false;
+                }
+                _table.SelectCurrent();
             }
         }
 
