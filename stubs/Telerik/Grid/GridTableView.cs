@@ -103,7 +103,6 @@ namespace Telerik.WinControls.UI
         {
             _child = child;
             _childMember = member;
-            _child.SetSource(new BindingSource());
             UpdateChild();
         }
 
