@@ -4,6 +4,7 @@ using IsmsExplorer.Application;
 using IsmsExplorer.Application.AssetRegister;
 using IsmsExplorer.Model.AssetRegister;
 using IsmsExplorer.Model.Projects;
+using IsmsExplorer.UI.Common;
 using IsmsExplorer.UI.Models;
 using IsmsExplorer.UI.Views;
 using Telerik.WinControls.UI;
@@ -69,7 +70,13 @@ namespace IsmsExplorer.Tests
                         dialogs.AssertAllAnswered();
                     }
                     Assert.Equal(((Asset)model.AssetList[0]).Name, name.Text);
+
+                    // Closing is told to those who listen through IView.
+                    bool closing = false, closed = false;
+                    ((IView)view).FormClosing += (s, e) => closing = true;
+                    ((IView)view).FormClosed += (s, e) => closed = true;
                     view.Close();
+                    Assert.True(closing && closed);
                 }
             }
             finally

@@ -172,6 +172,10 @@ namespace IsmsExplorer.Tests
             Assert.Equal(document.DocumentID, saved.SoaDocument.DocumentID);
             Assert.Equal(renamed, ((Project)open.SelectedProject).Name);
             Assert.Contains(open.ProjectsList, p => p.Name == renamed);
+
+            // Loaded again, the ISMS lets both its documents be viewed.
+            ProjectViewModel reloaded = new ProjectViewModel { CurrentProject = saved };
+            Assert.True(reloaded.ViewScopeCommand.IsEnabled && reloaded.ViewSoaCommand.IsEnabled);
         }
 
         [Fact]

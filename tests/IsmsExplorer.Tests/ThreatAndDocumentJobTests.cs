@@ -8,6 +8,7 @@ using IsmsExplorer.Application;
 using IsmsExplorer.Application.Documents;
 using IsmsExplorer.Application.Iso27001;
 using IsmsExplorer.Application.RiskRegister;
+using IsmsExplorer.Infrastructure.RepositoryFramework;
 using IsmsExplorer.Model.AssetRegister;
 using IsmsExplorer.Model.Documents;
 using IsmsExplorer.Model.Iso27001;
@@ -73,11 +74,17 @@ namespace IsmsExplorer.Tests
         public void ThreatAndTreatmentAreEditedInTheEditForm()
         {
             Asset asset = NewAssetOfOpenIsms();
-            TestDatabase.NewThreat(asset);
+            Threat stored = TestDatabase.NewThreat(asset);
+            RiskRegisterService.AssociateIsoControls(stored.Treatment, new[] { Iso27001ControlService.FindControlByID(1) });
             using (ThreatsAndTreatmentsViewModel threats = new ThreatsAndTreatmentsViewModel(null) { SelectedAsset = asset })
             using (ThreatsAndTreatmentsEditForm form = new ThreatsAndTreatmentsEditForm { IsEditForm = true, Asset = asset })
             {
-                form.DataContext = ((ThreatAndTreatmentDTO)threats.ThreatsAndTreatmentsSource.Current).Clone() as ThreatAndTreatmentDTO;
+                ThreatAndTreatmentDTO current = (ThreatAndTreatmentDTO)threats.ThreatsAndTreatmentsSource.Current;
+                // An edit begun and cancelled, then the control unlinked: the next edit doesn't
+                // link it again.
+                current.Clone();
+                threats.DisassociateCurrentIsoControlFromTreatment();
+                form.DataContext = current.Clone() as ThreatAndTreatmentDTO;
                 form.Show();
                 Assert.Equal("Flood", form.Controls["txtThreatIdentification"].Text);
                 form.Controls["txtLikelihood"].Text = "3";
@@ -93,6 +100,7 @@ namespace IsmsExplorer.Tests
             Assert.Equal(3, threat.Likelihood);
             Assert.Equal(1, treatment.I);
             Assert.Equal("Raised floor", treatment.Reference);
+            Assert.Empty(treatment.IsoControlList);
         }
 
         [Fact]
@@ -143,12 +151,23 @@ namespace IsmsExplorer.Tests
         {
             Project project = NewOpenIsms();
             IsmsDocumentLink link = TestDatabase.NewDocumentLink(project, "Policy.pdf");
+            LinkControlToDocument(project, link);
             using (IsmsDocumentLinkView register = new IsmsDocumentLinkView())
             {
                 register.Show();
                 Assert.Equal("Policy.pdf", register.Controls["txtName"].Text);
                 register.Controls["txtVersion"].Text = "2.1";
                 DialogAnswers.Click(register, "btnSave");
+
+                // The saved document still shows its control, so it can't be deleted.
+                Assert.Single(register.ViewModel.IsoControlsList);
+                Assert.False(register.Controls["btnDelete"].Enabled);
+
+                // So does the document, once a new entry is begun and cancelled.
+                DialogAnswers.Click(register, "btnAdd");
+                DialogAnswers.Click(register, "btnCancelChanges");
+                Assert.Single(register.ViewModel.IsoControlsList);
+                Assert.False(register.Controls["btnDelete"].Enabled);
             }
 
             IsmsDocumentLink saved = DocumentService.GetAllIsmsDocumentLinksForProject(project.ID).Single();
@@ -324,7 +343,11 @@ namespace IsmsExplorer.Tests
             using (ThreatsAndTreatmentsViewModel threats = new ThreatsAndTreatmentsViewModel(null) { SelectedAsset = asset })
             {
                 threats.AssociateDocumentsWithSelectedIsoControl(link);
+                threats.AssociateDocumentsWithSelectedIsoControl(TestDatabase.NewDocumentLink(asset.Project, "Backup log.odt"));
                 Assert.Equal(new[] { control }, Iso27001ControlService.FindAllControlsForDocument(asset.Project.ID, link.DocumentID));
+                // One entry for the control, holding both its documents.
+                IIso27001ControlDocumentationRepository repository = RepositoryFactory.GetRepository<IIso27001ControlDocumentationRepository, Iso27001ControlDocumentation>();
+                Assert.Equal(2, repository.FindByTreatment(asset.Project.ID, threat.Treatment.ID).Single().Documents.Count());
 
                 threats.DisassociateSelectedDocumentFromIsoControl();
             }
@@ -384,6 +407,13 @@ namespace IsmsExplorer.Tests
             Project project = TestDatabase.NewProject();
             UserSession.CurrentProject = project;
             return project;
+        }
+
+        private static void LinkControlToDocument(Project project, IsmsDocumentLink link)
+        {
+            Iso27001ControlDocumentation documentation = new Iso27001ControlDocumentation { ProjectID = project.ID, IsoControl = Iso27001ControlService.FindControlByID(1) };
+            documentation.AddDocument(link);
+            DocumentService.AddIso27001ControlDocumentation(documentation);
         }
 
         private static Asset NewAssetOfOpenIsms()

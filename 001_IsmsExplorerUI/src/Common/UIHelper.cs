@@ -206,15 +206,17 @@ namespace IsmsExplorer.UI.Common
             // An empty list, never null, is returned when the user cancels, so callers can loop
             // over the result without a check.
             List<Iso27001Control> controls = new List<Iso27001Control>();
-            Iso27001ControlSelectionView selectionView = new Iso27001ControlSelectionView { MultipleSelection = multiSelect };
-            DialogResult result = selectionView.ShowDialog(owner);
-            if (result == DialogResult.OK)
+            using (Iso27001ControlSelectionView selectionView = new Iso27001ControlSelectionView { MultipleSelection = multiSelect })
             {
-                // Items are copied into a new list, so the result does not depend on the selection
-                // view after it closes.
-                foreach (Iso27001Control c in selectionView.SelectedControls)
+                DialogResult result = selectionView.ShowDialog(owner);
+                if (result == DialogResult.OK)
                 {
-                    controls.Add(c);
+                    // Items are copied into a new list, so the result does not depend on the
+                    // selection view after it closes.
+                    foreach (Iso27001Control c in selectionView.SelectedControls)
+                    {
+                        controls.Add(c);
+                    }
                 }
             }
             return controls;
@@ -227,16 +229,18 @@ namespace IsmsExplorer.UI.Common
         /// <returns>The selected ISMS document link.</returns>
         public static IsmsDocumentLink SelectIsmsDocument(IWin32Window owner)
         {
-            IsmsDocumentSelectionView selectionView = new IsmsDocumentSelectionView();
-            // With no current project, ProjectID is not set and the view keeps its default.
-            if (UserSession.CurrentProject != null)
+            using (IsmsDocumentSelectionView selectionView = new IsmsDocumentSelectionView())
             {
-                selectionView.ProjectID = UserSession.CurrentProject.ID;
-            }
-            DialogResult result = selectionView.ShowDialog(owner);
-            if (result == System.Windows.Forms.DialogResult.OK)
-            {
-                return selectionView.SelectedDocument;
+                // With no current project, ProjectID is not set and the view keeps its default.
+                if (UserSession.CurrentProject != null)
+                {
+                    selectionView.ProjectID = UserSession.CurrentProject.ID;
+                }
+                DialogResult result = selectionView.ShowDialog(owner);
+                if (result == System.Windows.Forms.DialogResult.OK)
+                {
+                    return selectionView.SelectedDocument;
+                }
             }
             return null;
         }
@@ -252,16 +256,18 @@ namespace IsmsExplorer.UI.Common
         public static string GetTextDialog(IWin32Window owner, string label, 
             string title = null, string nullText = null)
         {
-            SimpleNameView view = new SimpleNameView { Title = title, Label = label, NullText = nullText };
-            if (view.ShowDialog(owner) == DialogResult.OK)
+            using (SimpleNameView view = new SimpleNameView { Title = title, Label = label, NullText = nullText })
             {
-                return view.NameText;
-            }
-            else
-            {
-                // A cancelled dialog returns an empty string, which callers cannot tell apart from
-                // an empty entry.
-                return string.Empty;
+                if (view.ShowDialog(owner) == DialogResult.OK)
+                {
+                    return view.NameText;
+                }
+                else
+                {
+                    // A cancelled dialog returns an empty string, which callers cannot tell apart
+                    // from an empty entry.
+                    return string.Empty;
+                }
             }
         }
                 

@@ -59,10 +59,8 @@ namespace IsmsExplorer.UI.Models
                     {
                         AssetRegisterService.SaveAssetCategory(newItem);
                     }
-                    // The old object is removed and a new one appended, so the renamed category
-                    // moves to the end of the list.
-                    this.ItemsList.Remove(item);
-                    this.ItemsList.Add(newItem);
+                    // The new object takes the old one's place in the list.
+                    this.ItemsList[this.ItemsList.IndexOf(item)] = newItem;
                     InEditMode = false;
                     // Selection and Name are reset to the new object, because the old reference is
                     // no longer in the list.
@@ -123,7 +121,7 @@ namespace IsmsExplorer.UI.Models
                 // A blank or whitespace name, or a cancelled dialog, creates nothing.
                 if (!string.IsNullOrWhiteSpace(name))
                 {
-                    var newItem = new AssetCategory(name);
+                    var newItem = new AssetCategory(name.Trim());
                     AssetRegisterService.SaveAssetCategory(newItem);
                     this.ItemsList.Add(newItem);
                     // AddedItem is set before the notification so listeners can read the new item

@@ -57,10 +57,9 @@ namespace IsmsExplorer.UI.Models
                         // Update object in db due to name change
                         AssetRegisterService.SaveAssetLocation(newLocation);
                     }
-                    // The edited item is swapped for a new Location with the same ID, so it moves
-                    // to the end of the bound list even when the name is unchanged.
-                    ItemsList.Remove(editLocation);
-                    ItemsList.Add(newLocation);
+                    // The edited item is swapped, in its place, for a new Location with the same
+                    // ID, even when the name is unchanged.
+                    ItemsList[ItemsList.IndexOf(editLocation)] = newLocation;
                     InEditMode = false;
                     // Selecting the replacement keeps the selection on an object that is still in
                     // ItemsList.
@@ -121,7 +120,7 @@ namespace IsmsExplorer.UI.Models
                 // A cancelled, empty or whitespace-only name adds nothing and touches no store.
                 if (!string.IsNullOrWhiteSpace(newName))
                 {
-                    Location newItem = new Location(newName);
+                    Location newItem = new Location(newName.Trim());
                     // Saved before it joins the list, so a failed save leaves the list unchanged.
                     AssetRegisterService.SaveAssetLocation(newItem);
                     ItemsList.Add(newItem);

@@ -56,9 +56,7 @@ namespace IsmsExplorer.UI.Models
                     }
 
                     //Replace the original item in the list with the saved one.
-                    ItemsList.Remove(r);
-                    // Add appends the role, so a renamed role moves to the end of the list.
-                    ItemsList.Add(roleToSave);
+                    ItemsList[ItemsList.IndexOf(r)] = roleToSave;
 
                     InEditMode = false;
 
@@ -115,10 +113,10 @@ namespace IsmsExplorer.UI.Models
             {
                 string newName = UIHelper.GetTextDialog(View, "Enter the new Asset Owner Role name:", "New Asset Owner Role", "<name goes here - cannot be blank>");
                 // Blank or whitespace-only names, including a cancelled dialog, are ignored
-                // without saving. The name is not trimmed here, unlike in save.
+                // without saving. The name is trimmed, as in save.
                 if (!string.IsNullOrWhiteSpace(newName))
                 {
-                    Role r = new Role(newName);
+                    Role r = new Role(newName.Trim());
 
                     // The role is added to the list only after the save succeeds, so a failed save
                     // leaves the list unchanged.

@@ -179,7 +179,8 @@ namespace IsmsExplorer.UI.Models {
                 DocumentService.SaveIsmsDocumentLink(doc);
                 // The stored link is swapped for the newly built object, so the list shows the
                 // values that were saved. Clearing SelectedDocument first reloads the fields from
-                // null, and selecting the new link then loads its values back.
+                // null and clears the ISO control list; selecting the new link then loads its
+                // values back, and the list is reloaded for it.
                 IsmsDocumentLink oldDoc = SelectedDocument as IsmsDocumentLink;
                 if (oldDoc != null) {
                     DocumentSource.Remove(oldDoc);
@@ -187,6 +188,7 @@ namespace IsmsExplorer.UI.Models {
                 }
                 DocumentSource.Add(doc);
                 SelectedDocument = doc;
+                RefreshIsoControlListForCurrentDocument();
                 IsDirty = false;
             }
             catch (Exception ex)
@@ -236,7 +238,8 @@ namespace IsmsExplorer.UI.Models {
         }
 
         /// <summary>
-        /// Reselecting the document reloads the fields from its stored values and drops the edits.
+        /// Reselecting the document reloads the fields from its stored values and drops the edits;
+        /// its ISO control list, which Add clears, is reloaded too.
         /// With nothing selected it falls back to the first row, if there is one.
         /// </summary>
         private void CancelChangesCommandHandler(object sender, EventArgs e)
@@ -247,6 +250,7 @@ namespace IsmsExplorer.UI.Models {
                     doc = DocumentSource[0] as IsmsDocumentLink;
 
                 SelectedDocument = doc;
+                RefreshIsoControlListForCurrentDocument();
 
                 IsDirty = false;
             }

@@ -99,22 +99,24 @@ namespace IsmsExplorer.UI.Models
         {
             try
             {
-                ProjectView projectView = new ProjectView();
-                projectView.ViewModel.CurrentProject = SelectedProject as Project;
-
-                EventHandlerDelegateCommand command = sender as EventHandlerDelegateCommand;
-                // The command's ExecuteParameter is taken as the owner window; a null owner shows
-                // the dialog without one.
-                DialogResult result = projectView.ShowDialog(command.ExecuteParameter as IWin32Window);
-
-                if (result == DialogResult.OK)
+                using (ProjectView projectView = new ProjectView())
                 {
-                    Project editedProject = projectView.ViewModel.CurrentProject;
-                    // Reloaded after an OK so the list and binding source show the saved edits.
-                    GetModelData();
-                    // Re-selecting updates the commands and notifies the view; when the reload
-                    // gives new instances, this reference may not be one of them.
-                    SelectedProject = editedProject;
+                    projectView.ViewModel.CurrentProject = SelectedProject as Project;
+
+                    EventHandlerDelegateCommand command = sender as EventHandlerDelegateCommand;
+                    // The command's ExecuteParameter is taken as the owner window; a null owner
+                    // shows the dialog without one.
+                    DialogResult result = projectView.ShowDialog(command.ExecuteParameter as IWin32Window);
+
+                    if (result == DialogResult.OK)
+                    {
+                        Project editedProject = projectView.ViewModel.CurrentProject;
+                        // Reloaded after an OK so the list and binding source show the saved edits.
+                        GetModelData();
+                        // Re-selecting updates the commands and notifies the view; when the reload
+                        // gives new instances, this reference may not be one of them.
+                        SelectedProject = editedProject;
+                    }
                 }
             }
             catch (System.Exception ex)

@@ -100,6 +100,7 @@ namespace IsmsExplorer.UI.Models
             {
                 _currentProject = value;
                 UpdateProjectFields();
+                UpdateCommands();
             }
         }
 

@@ -109,11 +109,11 @@ namespace IsmsExplorer.UI.Views
                 if (UIHelper.ShowYesNoQuestion(this, "There are unsaved changes, exit without saving?", 
                     MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                 {
-                    // The base OnFormClosing is not called, so FormClosing subscribers, including
-                    // those added through IView.FormClosing, are not raised by this override.
                     e.Cancel = true;
                 }
             }
+            // Raises FormClosing, including to those subscribed through IView.FormClosing.
+            base.OnFormClosing(e);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
@@ -123,6 +123,7 @@ namespace IsmsExplorer.UI.Views
             this.ViewModel.PropertyChanged -= this.ViewModel_PropertyChanged;
             this.ViewModel.ErrorOccurred -= this.ViewModel_ErrorOccurred;
             ViewRegister.Instance.UnregisterView(this);
+            base.OnFormClosed(e);
         }
 
         /// <summary>

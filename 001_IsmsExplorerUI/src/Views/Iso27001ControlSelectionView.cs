@@ -126,7 +126,11 @@ namespace IsmsExplorer.UI.Views
         {
             if (e.RowElement is GridTableHeaderRowElement)
             {
-                e.RowElement.Font = new Font(e.RowElement.Font, FontStyle.Bold);
+                // A header already made bold keeps its font, so no new one is made each time.
+                if (!e.RowElement.Font.Bold)
+                {
+                    e.RowElement.Font = new Font(e.RowElement.Font, FontStyle.Bold);
+                }
             }
             else
             {

@@ -187,15 +187,17 @@ namespace IsmsExplorer.UI.Views
     private IsmsDocumentLink GetIsmsDocument()
     {
       IsmsDocumentLink doc = null;
-      IsmsDocumentSelectionView view = new IsmsDocumentSelectionView();
-      if (ViewModel.CurrentProject != null)
+      using (IsmsDocumentSelectionView view = new IsmsDocumentSelectionView())
       {
-        view.ProjectID = ViewModel.CurrentProject.ID;
+        if (ViewModel.CurrentProject != null)
+        {
+          view.ProjectID = ViewModel.CurrentProject.ID;
+        }
+        if (view.ShowDialog(this) == DialogResult.OK)
+        {
+          doc = view.SelectedDocument;
+        }
       }
-      if (view.ShowDialog(this) == DialogResult.OK)
-      {
-        doc = view.SelectedDocument;
-      }      
       return doc;
     }
     /// <summary>

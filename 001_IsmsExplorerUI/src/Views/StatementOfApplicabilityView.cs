@@ -175,8 +175,12 @@ namespace IsmsExplorer.UI.Views
             //if the row is of type GridViewHeaderRowElement set header's font to Bold
             if (e.RowElement is GridTableHeaderRowElement)
             {
-                // Header rows return early, so the resets below apply only to data rows.
-                e.RowElement.Font = new Font(e.RowElement.Font, FontStyle.Bold);
+                // Header rows return early, so the resets below apply only to data rows. A header
+                // already made bold keeps its font, so no new one is made each time.
+                if (!e.RowElement.Font.Bold)
+                {
+                    e.RowElement.Font = new Font(e.RowElement.Font, FontStyle.Bold);
+                }
                 return;
             }
 

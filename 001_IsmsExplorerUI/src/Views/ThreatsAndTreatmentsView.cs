@@ -265,7 +265,11 @@ namespace IsmsExplorer.UI.Views
         {
             if (e.RowElement is GridTableHeaderRowElement)
             {
-                e.RowElement.Font = new Font(e.RowElement.Font, FontStyle.Bold);
+                // A header already made bold keeps its font, so no new one is made each time.
+                if (!e.RowElement.Font.Bold)
+                {
+                    e.RowElement.Font = new Font(e.RowElement.Font, FontStyle.Bold);
+                }
             }
             else
             {
@@ -493,24 +497,26 @@ namespace IsmsExplorer.UI.Views
         private void EditCurrentThreatAndTreatment()
         {
             // Edit the currently selected Threat & Treatment
-            ThreatsAndTreatmentsEditForm threatAndTreatmentEditForm = new ThreatsAndTreatmentsEditForm();
-            threatAndTreatmentEditForm.IsEditForm = true;
-            threatAndTreatmentEditForm.Asset = ViewModel.SelectedAsset;
-
-            ThreatAndTreatmentDTO dto = ViewModel.ThreatsAndTreatmentsSource.Current as ThreatAndTreatmentDTO;
-            if (dto != null)
+            using (ThreatsAndTreatmentsEditForm threatAndTreatmentEditForm = new ThreatsAndTreatmentsEditForm())
             {
-                threatAndTreatmentEditForm.DataContext = dto.Clone() as ThreatAndTreatmentDTO;
-                DialogResult dr = threatAndTreatmentEditForm.ShowDialog(this);
+                threatAndTreatmentEditForm.IsEditForm = true;
+                threatAndTreatmentEditForm.Asset = ViewModel.SelectedAsset;
 
-                if (dr == DialogResult.OK)
+                ThreatAndTreatmentDTO dto = ViewModel.ThreatsAndTreatmentsSource.Current as ThreatAndTreatmentDTO;
+                if (dto != null)
                 {
-                    ViewModel.EditCurrentThreatOrTreatment(threatAndTreatmentEditForm.DataContext);
+                    threatAndTreatmentEditForm.DataContext = dto.Clone() as ThreatAndTreatmentDTO;
+                    DialogResult dr = threatAndTreatmentEditForm.ShowDialog(this);
+
+                    if (dr == DialogResult.OK)
+                    {
+                        ViewModel.EditCurrentThreatOrTreatment(threatAndTreatmentEditForm.DataContext);
+                    }
                 }
-            }
-            else
-            {
-                throw new Exception("No Threat/Treatment selected");
+                else
+                {
+                    throw new Exception("No Threat/Treatment selected");
+                }
             }
         }
 
@@ -606,14 +612,16 @@ namespace IsmsExplorer.UI.Views
                 else if (_rightClickedControl.Name == gvThreats.Name)
                 {
                     // Add a new Threat with its associated Treatment
-                    ThreatsAndTreatmentsEditForm threatAndTreatmentEditForm = new ThreatsAndTreatmentsEditForm();
-                    threatAndTreatmentEditForm.IsEditForm = false;
-                    threatAndTreatmentEditForm.Asset = ViewModel.SelectedAsset;
-                    DialogResult dr = threatAndTreatmentEditForm.ShowDialog(this);
-
-                    if (dr == DialogResult.OK)
+                    using (ThreatsAndTreatmentsEditForm threatAndTreatmentEditForm = new ThreatsAndTreatmentsEditForm())
                     {
-                        ViewModel.AddNewThreatOrTreatment(threatAndTreatmentEditForm.DataContext);
+                        threatAndTreatmentEditForm.IsEditForm = false;
+                        threatAndTreatmentEditForm.Asset = ViewModel.SelectedAsset;
+                        DialogResult dr = threatAndTreatmentEditForm.ShowDialog(this);
+
+                        if (dr == DialogResult.OK)
+                        {
+                            ViewModel.AddNewThreatOrTreatment(threatAndTreatmentEditForm.DataContext);
+                        }
                     }
                 }
                 else if (_rightClickedControl.Name == gvTreatment.Name)
@@ -638,12 +646,26 @@ namespace IsmsExplorer.UI.Views
         #region Grid Events
         private void gvThreats_CellDoubleClick(object sender, GridViewCellEventArgs e)
         {
-            EditCurrentThreatAndTreatment();
+            try
+            {
+                EditCurrentThreatAndTreatment();
+            }
+            catch (Exception ex)
+            {
+                UIHelper.ShowErrorMessage(this, ex.Message, "");
+            }
         }
 
         private void gvTreatment_CellDoubleClick(object sender, GridViewCellEventArgs e)
         {
-            EditCurrentThreatAndTreatment();
+            try
+            {
+                EditCurrentThreatAndTreatment();
+            }
+            catch (Exception ex)
+            {
+                UIHelper.ShowErrorMessage(this, ex.Message, "");
+            }
         }
 
         private void gvThreats_KeyDown(object sender, KeyEventArgs e)

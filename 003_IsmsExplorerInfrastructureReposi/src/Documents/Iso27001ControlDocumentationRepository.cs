@@ -121,14 +121,14 @@ namespace IsmsExplorer.Infrastructure.Repositories.Documents
 
         /// <summary>
         /// The right join keeps every treatment application, so a control with no documents still
-        /// yields a row with a null document ID.
+        /// yields a row. DISTINCT gives one row per control however many documents it has, and
+        /// each entity loads all of its control's documents.
         /// </summary>
         public IList<Iso27001ControlDocumentation> FindByTreatment(int projectID, int treatmentID)
         {
             StringBuilder builder = new StringBuilder();
-            builder.AppendFormat("SELECT Tas.{0}, Docs.{1}, Tas.{2}",
+            builder.AppendFormat("SELECT DISTINCT Tas.{0}, Tas.{1}",
                 Iso27001ControlDocumentationFactory.FieldNames.ProjectID,
-                Iso27001ControlDocumentationFactory.FieldNames.DocumentID,
                 Iso27001ControlDocumentationFactory.FieldNames.ControlID)
 
                 .Append(" FROM Iso27001ControlDocuments Docs RIGHT JOIN TreatmentApplications Tas")

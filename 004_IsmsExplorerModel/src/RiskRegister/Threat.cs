@@ -151,9 +151,8 @@ namespace IsmsExplorer.Model.RiskRegister
             clone.ProjectID = ProjectID;
             clone.ThreatDescription = ThreatDescription;
             clone.ThreatIdentification = ThreatIdentification;
-            // The treatment is deep-cloned, but Treatment.Clone assigns the original threat to the
-            // copy, which repoints this.Treatment at the copy. The clone's own setter then links
-            // the copy to the clone.
+            // The treatment is deep-cloned, and the clone's own setter links the copy to the
+            // clone; this.Treatment stays the original.
             clone.Treatment = this.Treatment == null ? null : this.Treatment.Clone() as Treatment ;
             clone.Vulnerability = Vulnerability;
             return clone;

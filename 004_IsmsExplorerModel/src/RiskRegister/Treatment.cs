@@ -88,8 +88,7 @@ namespace IsmsExplorer.Model.RiskRegister
             }
             set 
             {
-                // Setting an existing key to null removes it; a new key goes through
-                // AddControlDocument, which ignores null.
+                // Setting an existing key to null removes it; a null for a new key is ignored.
                 if (_idToControlDocs.ContainsKey(controlID))
                 {
                     if (value != null)
@@ -101,11 +100,9 @@ namespace IsmsExplorer.Model.RiskRegister
                         _idToControlDocs.Remove(controlID);
                     }
                 }
-                else
+                else if (value != null)
                 {
-                    // The indexer's controlID is not used on this path: the entry is keyed by
-                    // value.IsoControl.ID, which can differ from the index given.
-                    AddControlDocument(value);
+                    _idToControlDocs.Add(controlID, value);
                 }
             }
         }
@@ -238,9 +235,9 @@ namespace IsmsExplorer.Model.RiskRegister
             t.L = L;
             t.ProjectID = ProjectID;
             t.Reference = Reference;
-            // Setting Threat through the property points the shared Threat's Treatment at the
-            // clone, taking the link away from the original.
-            t.Threat = Threat;
+            // Sets the field directly, as the constructor does, so the shared Threat keeps
+            // pointing at the original.
+            t._threat = Threat;
             t.V = V;
             foreach (int i in _idToControlDocs.Keys)
             {

@@ -85,8 +85,10 @@ namespace Telerik.Data.Expressions
 			// This must match the embedded resource name exactly. Otherwise
 			// GetManifestResourceStream returns null and the list is left as it was.
 			string path = "Telerik.WinControls.Data.Expressions.DescribeItemsList.ExpressionItemsListData.xml";
-			Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(path);
-			this.LoadFromXML(stream);
+			using (Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(path))
+			{
+				this.LoadFromXML(stream);
+			}
 		}
 
 
