@@ -49,14 +49,13 @@ namespace Telerik.WinControls
                 Icon image = ToSystemIcon(icon);
                 box.Paint += (s, e) => e.Graphics.DrawIcon(image, 14, 14);
 
+                // Long text wraps at 420 pixels (Mono's Label measures it on one line).
                 Label label = new Label();
-                label.AutoSize = true;
-                label.MaximumSize = new Size(420, 0);
                 label.Text = HtmlText.ToPlain(text);
-                label.Location = new Point(60, 20);
+                Size textSize = TextRenderer.MeasureText(label.Text, label.Font, new Size(420, 0), TextFormatFlags.WordBreak);
+                label.Bounds = new Rectangle(new Point(60, 20), textSize);
                 box.Controls.Add(label);
 
-                Size textSize = label.PreferredSize;
                 int buttonTop = Math.Max(textSize.Height, 32) + 34;
                 int width = Math.Max(textSize.Width + 78, results.Length * 87 + 12);
                 box.ClientSize = new Size(width, buttonTop + 35);

@@ -121,7 +121,7 @@ namespace IsmsExplorer.UI.Models
                 // A blank or whitespace name, or a cancelled dialog, creates nothing.
                 if (!string.IsNullOrWhiteSpace(name))
                 {
-                    var newItem = new AssetCategory(name.Trim());
+                    var newItem = new AssetCategory(name);
                     AssetRegisterService.SaveAssetCategory(newItem);
                     this.ItemsList.Add(newItem);
                     // AddedItem is set before the notification so listeners can read the new item

@@ -120,7 +120,7 @@ namespace IsmsExplorer.UI.Models
                 // A cancelled, empty or whitespace-only name adds nothing and touches no store.
                 if (!string.IsNullOrWhiteSpace(newName))
                 {
-                    Location newItem = new Location(newName.Trim());
+                    Location newItem = new Location(newName);
                     // Saved before it joins the list, so a failed save leaves the list unchanged.
                     AssetRegisterService.SaveAssetLocation(newItem);
                     ItemsList.Add(newItem);

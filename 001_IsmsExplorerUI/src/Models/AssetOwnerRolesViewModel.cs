@@ -113,10 +113,10 @@ namespace IsmsExplorer.UI.Models
             {
                 string newName = UIHelper.GetTextDialog(View, "Enter the new Asset Owner Role name:", "New Asset Owner Role", "<name goes here - cannot be blank>");
                 // Blank or whitespace-only names, including a cancelled dialog, are ignored
-                // without saving. The name is trimmed, as in save.
+                // without saving. The name is not trimmed here, unlike in save.
                 if (!string.IsNullOrWhiteSpace(newName))
                 {
-                    Role r = new Role(newName.Trim());
+                    Role r = new Role(newName);
 
                     // The role is added to the list only after the save succeeds, so a failed save
                     // leaves the list unchanged.
