@@ -151,7 +151,9 @@ namespace IsmsExplorer.Tests
         {
             Project project = NewOpenIsms();
             IsmsDocumentLink link = TestDatabase.NewDocumentLink(project, "Policy.pdf");
-            LinkControlToDocument(project, link);
+            Iso27001ControlDocumentation documentation = new Iso27001ControlDocumentation { ProjectID = project.ID, IsoControl = Iso27001ControlService.FindControlByID(1) };
+            documentation.AddDocument(link);
+            DocumentService.AddIso27001ControlDocumentation(documentation);
             using (IsmsDocumentLinkView register = new IsmsDocumentLinkView())
             {
                 register.Show();
@@ -407,13 +409,6 @@ namespace IsmsExplorer.Tests
             Project project = TestDatabase.NewProject();
             UserSession.CurrentProject = project;
             return project;
-        }
-
-        private static void LinkControlToDocument(Project project, IsmsDocumentLink link)
-        {
-            Iso27001ControlDocumentation documentation = new Iso27001ControlDocumentation { ProjectID = project.ID, IsoControl = Iso27001ControlService.FindControlByID(1) };
-            documentation.AddDocument(link);
-            DocumentService.AddIso27001ControlDocumentation(documentation);
         }
 
         private static Asset NewAssetOfOpenIsms()

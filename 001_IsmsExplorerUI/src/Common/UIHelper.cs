@@ -211,8 +211,8 @@ namespace IsmsExplorer.UI.Common
                 DialogResult result = selectionView.ShowDialog(owner);
                 if (result == DialogResult.OK)
                 {
-                    // Items are copied into a new list, so the result does not depend on the
-                    // selection view after it closes.
+                    // Items are copied into a new list, so the result does not depend on the selection
+                    // view after it closes.
                     foreach (Iso27001Control c in selectionView.SelectedControls)
                     {
                         controls.Add(c);
@@ -264,8 +264,8 @@ namespace IsmsExplorer.UI.Common
                 }
                 else
                 {
-                    // A cancelled dialog returns an empty string, which callers cannot tell apart
-                    // from an empty entry.
+                    // A cancelled dialog returns an empty string, which callers cannot tell apart from
+                    // an empty entry.
                     return string.Empty;
                 }
             }

@@ -104,8 +104,8 @@ namespace IsmsExplorer.UI.Models
                     projectView.ViewModel.CurrentProject = SelectedProject as Project;
 
                     EventHandlerDelegateCommand command = sender as EventHandlerDelegateCommand;
-                    // The command's ExecuteParameter is taken as the owner window; a null owner
-                    // shows the dialog without one.
+                    // The command's ExecuteParameter is taken as the owner window; a null owner shows
+                    // the dialog without one.
                     DialogResult result = projectView.ShowDialog(command.ExecuteParameter as IWin32Window);
 
                     if (result == DialogResult.OK)
